@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class StoreScript : MonoBehaviour {
+public class StoreScript : MonoBehaviour,IGSSInAppPurchases {
 
 	public Text coinsText;
 
@@ -42,5 +42,10 @@ public class StoreScript : MonoBehaviour {
 	public void PurchaseCanceled (string sku)
 	{
 		
+	}
+
+	public void PurchaseFailed (string sku)
+	{
+
 	}
 }
