@@ -17,12 +17,8 @@ static class Program
         SessionManager.EyeLashSelectedBrush = "Lash1";
         SessionManager.LinerSelectedBrush = "Liner1";
 
-        GameObject[] buttons = Enumerable.Range(0, 3).Select(i => Scene.Place("Button" + i, 0, -3)).ToArray();
-        SettingsScript settings = Scene.Create<SettingsScript>("Settings", s =>
-        {
-            s.Buttons = buttons;
-            s.Placeholders = new[] { Scene.Place("Placeholder0", 0, -2), Scene.Place("Placeholder1", 0, -1) };
-        });
+        SettingsScript settings = Scene.SettingsMenu();
+        GameObject[] buttons = settings.Buttons;
 
         GameObject shop = Scene.Place("Shop", 0, 0);
         shop.SetActive(false);

@@ -1,6 +1,7 @@
 // What a scene would hold, made as the engine makes it: each object is created inactive, its
 // inspector fields are set, then it is activated. The example and the tests build on it.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -51,6 +52,16 @@ public static class Scene
             tool.gameObject.AddComponent<RawImage>();
             tool.LockImage = Create<Image>(id + " lock");
             inspector?.Invoke(tool);
+        });
+    }
+
+    /// <summary>The settings menu: three buttons stacked at (0, -3) and two placeholders above them.</summary>
+    public static SettingsScript SettingsMenu()
+    {
+        return Create<SettingsScript>("Settings", settings =>
+        {
+            settings.Buttons = Enumerable.Range(0, 3).Select(i => Place("Button" + i, 0, -3)).ToArray();
+            settings.Placeholders = new[] { Place("Placeholder0", 0, -2), Place("Placeholder1", 0, -1) };
         });
     }
 

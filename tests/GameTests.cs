@@ -42,12 +42,8 @@ public class GameTests
     public void SettingsMenu_SpreadsToThePlaceholders_AndFoldsBack()
     {
         Scene.Managers();
-        GameObject[] buttons = Enumerable.Range(0, 3).Select(i => Scene.Place("Button" + i, 0, -3)).ToArray();
-        SettingsScript settings = Scene.Create<SettingsScript>("Settings", s =>
-        {
-            s.Buttons = buttons;
-            s.Placeholders = new[] { Scene.Place("Placeholder0", 0, -2), Scene.Place("Placeholder1", 0, -1) };
-        });
+        SettingsScript settings = Scene.SettingsMenu();
+        GameObject[] buttons = settings.Buttons;
         settings.onClick(true);
         Assert.Same(MusicManager.instance.popup, LastSound());
         Scene.Play(0.2f);
