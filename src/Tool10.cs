@@ -57,9 +57,10 @@ public class Tool10 : Tool ,IBeginDragHandler, IDragHandler, IEndDragHandler,IPo
 	{
 		image.enabled = false; 
 		GetComponent<RawImage> ().enabled = true; 
-		// cancelAll stops every LeanTween tween in the scene, not only this tool's, before the
-		// rotation resets.
-		LeanTween.cancelAll ();
+		// Only this tool's tilts stop before the rotation resets.
+		foreach (LTDescr tween in LeanTween.descriptions (this.gameObject))
+			if (tween.type == TweenAction.ROTATE)
+				LeanTween.cancel (tween.id);
 		LeanTween.rotate (this.gameObject, new Vector3 (0, 0, 0), 0.1f);
 	}
 

@@ -54,9 +54,11 @@ public class Tool12 : Tool, IBeginDragHandler, IDragHandler, IEndDragHandler, IP
     public void OnPointerUp(PointerEventData eventData)
     {
         image.enabled = true;
-        // Stops every running LeanTween tween; it must come before the reset rotate, or that
+        // Stops this tool's running tilts; it must come before the reset rotate, or that
         // rotate would be cancelled too.
-        LeanTween.cancelAll();
+        foreach (LTDescr tween in LeanTween.descriptions(gameObject))
+            if (tween.type == TweenAction.ROTATE)
+                LeanTween.cancel(tween.id);
 
         LeanTween.rotate(gameObject, Vector3.zero, 0.1f);
     }

@@ -60,9 +60,10 @@ public class Tool3 : Tool, IBeginDragHandler, IDragHandler, IEndDragHandler, IPo
     {
         pickedImage.enabled = false;
         GetComponent<RawImage>().enabled = true;
-        // cancelAll stops every LeanTween tween, not only this object's. This includes a bob or
-        // delayed SetUpTool still pending.
-        LeanTween.cancelAll();
+        // Stops this tool's tilts only; a bob or delayed SetUpTool still pending goes on.
+        foreach (LTDescr tween in LeanTween.descriptions(gameObject))
+            if (tween.type == TweenAction.ROTATE)
+                LeanTween.cancel(tween.id);
         LeanTween.rotate(gameObject, new Vector3(0, 0, 0), 0.1f);
     }
 

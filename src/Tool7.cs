@@ -58,8 +58,10 @@ public class Tool7 : Tool, IBeginDragHandler, IDragHandler, IEndDragHandler, IPo
        
         image.enabled = false;
         GetComponent<RawImage>().enabled = true;
-        // Stops all LeanTween tweens, then eases the rotation back to 0 over 0.1 s.
-        LeanTween.cancelAll();
+        // Stops this tool's tilts, then eases the rotation back to 0 over 0.1 s.
+        foreach (LTDescr tween in LeanTween.descriptions(gameObject))
+            if (tween.type == TweenAction.ROTATE)
+                LeanTween.cancel(tween.id);
         LeanTween.rotate(gameObject, new Vector3(0, 0, 0), 0.1f);
     }
 

@@ -7,10 +7,14 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>What a tween changes.</summary>
+public enum TweenAction { MOVE, ROTATE, ALPHA, CALLBACK }
+
 public class LTDescr
 {
     static int lastId;
 
+    internal GameObject gameObject;
     internal float time, passed;
     // Sets the tweened value at a ratio of the way, 0 at the start and 1 on the target.
     internal Action<float> apply;
@@ -18,6 +22,7 @@ public class LTDescr
     internal Func<float, float> ease = ratio => ratio;
 
     public int id { get; } = ++lastId;
+    public TweenAction type { get; internal set; }
 
     public LTDescr setOnComplete(Action onComplete)
     {
@@ -59,14 +64,14 @@ public static class LeanTween
     {
         Transform transform = gameObject.transform;
         Vector3 from = transform.position;
-        return Add(time, ratio => transform.position = Lerp(from, to, ratio));
+        return Add(time, ratio => transform.position = Lerp(from, to, ratio), TweenAction.MOVE, gameObject);
     }
 
     public static LTDescr rotate(GameObject gameObject, Vector3 to, float time)
     {
         Transform transform = gameObject.transform;
         Vector3 from = transform.eulerAngles;
-        return Add(time, ratio => transform.eulerAngles = Lerp(from, to, ratio));
+        return Add(time, ratio => transform.eulerAngles = Lerp(from, to, ratio), TweenAction.ROTATE, gameObject);
     }
 
     /// <summary>Tweens the alpha of the graphics on the RectTransform's object.</summary>
@@ -74,20 +79,26 @@ public static class LeanTween
     {
         List<Graphic> graphics = rectTransform.gameObject.components.OfType<Graphic>().ToList();
         float from = graphics.Count > 0 ? graphics[0].alpha : 1;
-        return Add(time, ratio => graphics.ForEach(g => g.alpha = Lerp(from, to, ratio)));
+        return Add(time, ratio => graphics.ForEach(g => g.alpha = Lerp(from, to, ratio)), TweenAction.ALPHA, rectTransform.gameObject);
     }
 
     public static LTDescr delayedCall(float delayTime, Action callback)
     {
-        return Add(delayTime, ratio => { }).setOnComplete(callback);
+        return Add(delayTime, ratio => { }, TweenAction.CALLBACK, null).setOnComplete(callback);
     }
 
-    /// <summary>Drops every tween without completing it.</summary>
-    public static void cancelAll() { tweens.Clear(); }
+    /// <summary>Drops the tween with this id without completing it.</summary>
+    public static void cancel(int id) { tweens.RemoveAll(tween => tween.id == id); }
 
-    static LTDescr Add(float time, Action<float> apply)
+    /// <summary>The running tweens of the object.</summary>
+    public static LTDescr[] descriptions(GameObject gameObject)
     {
-        LTDescr tween = new LTDescr { time = time, apply = apply };
+        return tweens.Where(tween => tween.gameObject == gameObject).ToArray();
+    }
+
+    static LTDescr Add(float time, Action<float> apply, TweenAction type, GameObject gameObject)
+    {
+        LTDescr tween = new LTDescr { time = time, apply = apply, type = type, gameObject = gameObject };
         tweens.Add(tween);
         return tween;
     }

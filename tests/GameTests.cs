@@ -295,6 +295,32 @@ public class GameTests
     }
 
     [Fact]
+    public void BrushTools_AQuickTapDuringTheBobStopsOnlyTheTappedToolsTilt()
+    {
+        Scene.Managers();
+        SessionManager.SelectedCharacter = "Girl1";
+        Tool3 tool3 = Scene.Tool<Tool3>("tap3", Free, t =>
+        {
+            t.bgImage = Scene.Create<RawImage>("bg-tap3");
+            t.maskImage = Scene.Create<RawImage>("mask-tap3");
+            t.pickedImage = Scene.Create<RawImage>("picked-tap3");
+        });
+        Tool12 tool12 = Scene.Tool<Tool12>("tap12", Free, t => t.image = Scene.Create<Image>("image-tap12"));
+        Tool14 tool14 = Scene.Tool<Tool14>("tap14", Free);
+        Tool[] tools = { tool3, tool12, tool14 };
+        Scene.Play(Scene.FrameTime);
+        foreach (Tool tool in tools)
+        {
+            EngineHost.Send<IPointerDownHandler>(tool.gameObject, h => h.OnPointerDown(Scene.Finger(0, 0)));
+            EngineHost.Send<IPointerUpHandler>(tool.gameObject, h => h.OnPointerUp(Scene.Finger(0, 0)));
+        }
+        Scene.Play(1.75f);
+        Assert.All(tools, t => Assert.Equal(Vector3.zero, t.transform.position));
+        Assert.All(tools, t => Assert.Equal(Vector3.zero, t.transform.eulerAngles));
+        Assert.Equal("Girl1", tool3.maskImage.texture.name);
+    }
+
+    [Fact]
     public void BrushTool_PressTilts_AndALockedOneDoesNotMove()
     {
         Scene.Managers();
