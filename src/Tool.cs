@@ -49,6 +49,16 @@ public class Tool : MonoBehaviour {
 		}		
 	}
 
+	/// <summary>
+	/// Stops this tool's rotate tweens; its other tweens and other objects' keep running.
+	/// </summary>
+	protected void CancelTilts()
+	{
+		foreach (LTDescr tween in LeanTween.descriptions (gameObject))
+			if (tween.type == TweenAction.ROTATE)
+				LeanTween.cancel (tween.id);
+	}
+
 	public void DragEnd(Tool tool)
 	{
 		if (onDragEnd != null) 

@@ -58,9 +58,7 @@ public class Tool10 : Tool ,IBeginDragHandler, IDragHandler, IEndDragHandler,IPo
 		image.enabled = false; 
 		GetComponent<RawImage> ().enabled = true; 
 		// Only this tool's tilts stop before the rotation resets.
-		foreach (LTDescr tween in LeanTween.descriptions (this.gameObject))
-			if (tween.type == TweenAction.ROTATE)
-				LeanTween.cancel (tween.id);
+		CancelTilts ();
 		LeanTween.rotate (this.gameObject, new Vector3 (0, 0, 0), 0.1f);
 	}
 

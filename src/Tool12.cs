@@ -56,9 +56,7 @@ public class Tool12 : Tool, IBeginDragHandler, IDragHandler, IEndDragHandler, IP
         image.enabled = true;
         // Stops this tool's running tilts; it must come before the reset rotate, or that
         // rotate would be cancelled too.
-        foreach (LTDescr tween in LeanTween.descriptions(gameObject))
-            if (tween.type == TweenAction.ROTATE)
-                LeanTween.cancel(tween.id);
+        CancelTilts();
 
         LeanTween.rotate(gameObject, Vector3.zero, 0.1f);
     }

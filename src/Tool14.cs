@@ -45,9 +45,7 @@ public class Tool14 : Tool, IBeginDragHandler, IDragHandler, IEndDragHandler, IP
     public void OnPointerUp(PointerEventData eventData)
     {
         // The press tilt may outlast the reset, so it is stopped first.
-        foreach (LTDescr tween in LeanTween.descriptions(gameObject))
-            if (tween.type == TweenAction.ROTATE)
-                LeanTween.cancel(tween.id);
+        CancelTilts();
         LeanTween.rotate(gameObject, new Vector3(0, 0, 0), 0.1f);
     }
 

@@ -61,9 +61,7 @@ public class Tool3 : Tool, IBeginDragHandler, IDragHandler, IEndDragHandler, IPo
         pickedImage.enabled = false;
         GetComponent<RawImage>().enabled = true;
         // Stops this tool's tilts only; a bob or delayed SetUpTool still pending goes on.
-        foreach (LTDescr tween in LeanTween.descriptions(gameObject))
-            if (tween.type == TweenAction.ROTATE)
-                LeanTween.cancel(tween.id);
+        CancelTilts();
         LeanTween.rotate(gameObject, new Vector3(0, 0, 0), 0.1f);
     }
 

@@ -59,9 +59,7 @@ public class Tool7 : Tool, IBeginDragHandler, IDragHandler, IEndDragHandler, IPo
         image.enabled = false;
         GetComponent<RawImage>().enabled = true;
         // Stops this tool's tilts, then eases the rotation back to 0 over 0.1 s.
-        foreach (LTDescr tween in LeanTween.descriptions(gameObject))
-            if (tween.type == TweenAction.ROTATE)
-                LeanTween.cancel(tween.id);
+        CancelTilts();
         LeanTween.rotate(gameObject, new Vector3(0, 0, 0), 0.1f);
     }
 
