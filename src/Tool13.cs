@@ -28,7 +28,7 @@ public class Tool13 : Tool, IPointerDownHandler
     private void OnEnable()
     {
         // SetUpTool runs 0.4 s after enabling, not at once, and again on each re-enable.
-        LeanTween.delayedCall(0.4f, ()=> SetUpTool());
+        LeanTween.delayedCall(0.4f, SetUpTool);
     }
 
 
