@@ -72,18 +72,18 @@ static class Program
             tool.onDrag = t => Say("onDrag", t.name + " (" + t.toolPurchaseType + ") at " + t.pointerEventData.position);
         }
 
-        Step("The first frame starts ShowExitAd (6. an ad, as \"ad\" is 1) and GameManager (7. it inits every tool)");
+        Step("The first frame starts ShowExitAd (an ad, as \"ad\" is 1) and GameManager (it inits every tool)");
         Scene.Play(Scene.FrameTime);
         foreach (Tool tool in new Tool[] { tool1, tool16, tool3 })
             Say(tool.name, tool.toolPurchaseType + ", lock image shown: " + tool.LockImage.enabled + ", icon: " + Name(tool.GetComponent<RawImage>().texture));
 
-        Step("1. Sprites");
+        Step("Sprites");
         ResourcesLoader.LoadHairSprites();
         ResourcesLoader.LoadHairSprites();
         Say("hair, clothes, dresses, body, props", string.Join(", ", new[] { ResourcesLoader.hairSprites, ResourcesLoader.clothesSprites,
             ResourcesLoader.dressesSprites, ResourcesLoader.bodySprites, ResourcesLoader.propSprites }.Select(l => string.Join("+", l.Select(s => s.name)))));
 
-        Step("2. Settings menu");
+        Step("Settings menu");
         settings.onClick(true);
         Scene.Play(0.2f);
         Say("spread", string.Join(" ", buttons.Select(b => b.transform.position)));
@@ -91,40 +91,40 @@ static class Program
         Scene.Play(0.3f);
         Say("folded", string.Join(" ", buttons.Select(b => b.transform.position)));
 
-        Step("3. Shop screen");
+        Step("Shop screen");
         overlay.gameObject.SetActive(true);
         Scene.Play(0.3f);
         Say("after the fade in", "shop active: " + shop.activeSelf + ", overlay active: " + overlay.gameObject.activeSelf);
         Scene.Play(0.3f);
         Say("after the fade out", "overlay active: " + overlay.gameObject.activeSelf + ", alpha: " + overlay.GetComponent<Image>().alpha);
 
-        Step("4. Shop purchases (the billing stand-in answers unpaid)");
+        Step("Shop purchases (the billing stand-in answers unpaid)");
         overlay.BuyAll();
         Say("Tool1", tool1.toolPurchaseType + ", Character4: " + PlayerPrefs.GetInt("Character4", 0));
         overlay.CloseShop();
         Say("shop active", shop.activeSelf);
 
-        Step("5. Store");
+        Step("Store");
         PlayerPrefs.SetInt("COINS", 250);
         store.gameObject.SetActive(true);
         Say("coins text", coins.text);
         store.BuyRemoveAds();
 
-        Step("6. Ads: the back button");
+        Step("Ads: the back button");
         EngineHost.PressKey(KeyCode.Escape);
         Scene.Play(Scene.FrameTime);
 
-        Step("8. Tapping a tool");
+        Step("Tapping a tool");
         EngineHost.Send<IPointerDownHandler>(tool1.gameObject, h => h.OnPointerDown(Scene.Finger(100, 200)));
         Say("Tool1 particles playing", tool1.particles.isPlaying);
         EngineHost.Send<IPointerClickHandler>(tool16.gameObject, h => h.OnPointerClick(Scene.Finger(300, 200)));
 
-        Step("9. Mask tools (set up 0.4 s after they were enabled, at the start)");
+        Step("Mask tools (set up 0.4 s after they were enabled, at the start)");
         Scene.Play(0.5f);
         foreach (var (name, bg, mask) in new[] { ("Tool5", tool5.bgImage, tool5.maskImage), ("Tool11", tool11.bgImage, tool11.maskImage), ("Tool3", tool3.bgImage, tool3.maskImage) })
             Say(name, "bg: " + Name(bg.texture) + ", mask: " + Name(mask.texture));
 
-        Step("10. Brush tool Tool3, enabled again");
+        Step("Brush tool Tool3, enabled again");
         tool3.gameObject.SetActive(false);
         tool3.gameObject.SetActive(true);
         Say("brush size", Masking.instance.brushSize);
@@ -146,7 +146,7 @@ static class Program
         Scene.Play(0.1f);
         Say("released", tool3.transform.position + ", rotation " + tool3.transform.eulerAngles + ", own image shown: " + tool3.GetComponent<RawImage>().enabled);
 
-        Step("10. Brush tool Tool7, pressed");
+        Step("Brush tool Tool7, pressed");
         EngineHost.Send<IPointerDownHandler>(tool7.gameObject, h => h.OnPointerDown(Scene.Finger(500, 500)));
         Say("picked image", Name(tool7.image.texture) + ", shown: " + tool7.image.enabled);
         EngineHost.Send<IPointerUpHandler>(tool7.gameObject, h => h.OnPointerUp(Scene.Finger(500, 500)));

@@ -12,8 +12,8 @@ using static ToolPurchaseType;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/jobs.md, then the rules they rest on, through the scripts as the
-/// example joins them.
+/// One test for each thing the game does, then the rules they rest on, through the scripts as
+/// the example joins them.
 /// </summary>
 public class GameTests
 {
